@@ -1,0 +1,568 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using System.Net.Sockets;
+using System.Net;
+using System.Text;
+using System.IO;
+
+namespace oaclient
+{
+    [ComVisible(true)]
+    public partial class mainForm : Form
+    {
+        private delegate void myinvaok();
+        private Thread receiveThread;
+        private Socket clientSocket;
+        private static byte[] result = new byte[1024 * 1024];
+        private static bool boolass = false;
+        private static bool linksuccess = false;
+        private static bool fistsuccess = false;
+        string msg = "";
+        string frommsg = "";
+        string adminid = "";
+        long filesize;
+        string mdbpath = "";
+        string colsgmsg = "";
+        string linkstype = "";
+        string clientrand = "";
+        access mdb;
+        int serverport = 0;
+        string serverIP = "127.0.0.1";
+        string serverurl = "http://192.168.1.81:90/rock/";
+        int runtime = 0;
+        int runtimes = 0;
+        int runtimesb = 0;
+        int runtimemiash = 30;
+        popupForm popup = null;
+        string popupid = "";
+        ArrayList winopen = new ArrayList();
+        ArrayList winopenform = new ArrayList();
+        public mainForm()
+        {
+            InitializeComponent();
+        }
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            mdbpath = Application.StartupPath + @"\reim.mdb";
+            mdb = new access(mdbpath);
+            clientrand = createrand();
+            Rectangle rect = SystemInformation.VirtualScreen;
+            int M_SCREENX = rect.Width;
+            int M_SCREENY = rect.Height;
+            this.Left = M_SCREENX - this.Width - 25;
+            this.Top = (M_SCREENY - this.Height) / 2 - 20;
+            msgtip.Text = "";
+            initset();
+            addMenu();
+            pass.PasswordChar = '*';
+            if (mdb.get("autologin") == "1")
+            {
+                user.Text = mdb.get("lognuser");
+                pass.Text = webim.decode(mdb.get("lognpass"));
+                autologin.Checked = true;
+            }
+            banquanla.Text = "Copyright @ REIM 版权所有 www.vendor-im.example";
+        }
+        private String createrand()
+        {
+            String rand = "";
+            Random random = new Random();
+            int builder = random.Next(100, 999);
+            string datetimestr = System.DateTime.Now.ToString("yyyyMMddHHmmss");
+            rand = datetimestr + builder;
+            return rand;
+        }
+        private void addMenu() {
+
+            ContextMenu menu = new ContextMenu();
+            MenuItem item = new MenuItem("打开窗口");
+            item.Click += new System.EventHandler(this.menu1_Click);
+            menu.MenuItems.Add(item);
+            MenuItem item2 = new MenuItem("退出");
+            item2.Click += new System.EventHandler(this.menu2_Click);
+            menu.MenuItems.Add(item2);
+            notifyIcon1.ContextMenu = menu;
+        }
+        private void menu1_Click(Object sender, System.EventArgs e)
+        {
+            openform();
+        }
+        private void menu2_Click(Object sender, System.EventArgs e)
+        {
+            formclose();
+        }
+        private void linkstxtemp()
+        {
+            try{
+                if (boolass == false)
+                {
+                    IPAddress ip = IPAddress.Parse(serverIP);
+                    clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                    clientSocket.Connect(new IPEndPoint(ip, this.serverport));
+                    boolass = true;
+                    receiveThread = new Thread(ReceiveMessage);
+                    receiveThread.Start();
+                }
+                msg = "";
+            }catch (Exception ex)
+            {
+                msg = ex.Message.ToString();
+            }
+            finally
+            {
+                this.BeginInvoke(new myinvaok(linksReceive));
+            }
+        }
+        private void linksReceive()
+        {
+            if (msg == "")
+            {
+                connectsend("connect@@@" + adminid+"@@@"+ linkstype+"@@@" + clientrand);
+                boolass = true;
+            }
+            else
+            {
+                runscript("connectchange", msg, "");
+                boolass = false;
+            }
+        }
+        public void connectserver(string uid)
+        {
+            this.connectserverss(uid, "fist");
+        }
+        private void connectserverss(string uid,string lxs)
+        {
+            adminid = uid;
+            linkstype = lxs;
+            linkstxtemp();
+        }
+        private void ReceiveMessage()
+        {
+            while (true)
+            {
+                try
+                {
+                    int receiveNumber = clientSocket.Receive(result);
+                    if (receiveNumber > 0)
+                    {
+                        msg = Encoding.UTF8.GetString(result, 0, receiveNumber);
+                        frommsg = clientSocket.RemoteEndPoint.ToString();
+                        this.BeginInvoke(new myinvaok(ReceiveBack));
+                    }
+                }
+                catch (Exception)
+                {
+                    try
+                    {
+                        this.BeginInvoke(new myinvaok(closeback));
+                    }
+                    catch (Exception)
+                    {
+
+                    }
+                    break;
+                }
+            }
+        }
+        private void ReceiveBack()
+        {
+            Console.WriteLine("收到到{0}说：{1}", frommsg, msg);
+            string act1 = "";
+            string act2 = "";
+            string act3 = "";
+            string[] arr = msg.Split(new string[] { "@@@" }, StringSplitOptions.None);
+            int arrlen = arr.Length;
+            if (arrlen > 0)
+                act1 = arr[0];
+            if (arrlen > 1)
+                act2 = arr[1];
+            if (arrlen > 2)
+                act3 = arr[2];
+            if (act1 == "connect")
+            {
+                runscript("connectchange", "success", act3);
+                if (act3 == "fist")
+                {
+                    this.onofflinetz("online");
+                }
+                linksuccess = true;
+                fistsuccess = true;
+            }
+            else if (act1 == "connectclose")
+            {
+                colsgmsg = act3;
+                closeConnect(false);
+            }
+            else if (act1 == "connectother")
+            {
+                runscript("connectclose", act3, "");
+            }
+            else if (act1 == "receive")
+            {
+                runscript("connectreceive", act2, act3);
+            }
+            else if (act1 == "tasklinks")
+            {
+                this.runtimesb = 0;
+            }
+            else {
+                runscript("connectreceother", msg, "");
+            }
+        }
+        private void onofflinetz(string s1)
+        {
+
+        }
+        private void closeback()
+        {
+            runscript("connectclose", colsgmsg, "");
+            closeConnect(true);
+            colsgmsg = "";
+            
+        }
+        private void closeConnect(bool dbo)
+        {
+           
+            if (clientSocket != null)
+            {
+                if (dbo == true && linksuccess == true)
+                    this.onofflinetz("offline");
+                clientSocket.Close();
+            }
+            clientSocket = null;
+            if (receiveThread != null)
+                receiveThread.Abort();
+            boolass = false;
+            linksuccess = false;
+        }
+        private void loginbtn_Click(object sender, EventArgs e)
+        {
+            login();
+        }
+        private void login() {
+            if (serverport == 0)
+            {
+                msgtip.Text = "还没有设置";
+            }else if (user.Text == "")
+            {
+                msgtip.Text = "用户名不能为空";
+            }else if (pass.Text == "")
+            {
+                msgtip.Text = "密码不能为空";
+            }else{
+                msgtip.Text = "";
+                loginbtn.Enabled = false;
+                cogbtn.Enabled = false;
+                loginbtn.Text = "登录中...";
+                mdb.set("lognuser", user.Text);
+                mdb.set("lognpass", webim.encode(pass.Text));
+                string autologstr = "0";
+                if (autologin.Checked == true)
+                    autologstr = "1";
+                mdb.set("autologin", autologstr);
+                this.loginsubmit();
+            }
+        }
+        private void loginsubmit()
+        {
+            string url = serverurl+"?m=login&d=webim&adminuser=" + Uri.EscapeDataString(user.Text) + "&adminpass=" + Uri.EscapeDataString(pass.Text) + "&a=check&ajaxbool=true";
+            Thread th = new Thread(loginsubmitcheck);
+            th.Name = "登录";
+            th.Start(url);
+        }
+        private void loginsubmitcheck(object runurl)
+        {
+            msg = webim.geturlstr(runurl.ToString());
+            this.BeginInvoke(new myinvaok(loginsubmitchecks));
+        }
+        private void loginsubmitchecks()
+        {
+            if (msg.IndexOf("success@@@") == 0)
+            {
+                groupBox1.Visible = false;
+                banquanla.Visible = false;
+                loginsuccess(msg.Substring(10));
+            }
+            else
+            {
+                msgtip.Text = msg;
+                loginbtn.Enabled = true;
+                cogbtn.Enabled = true;
+                loginbtn.Text = "登录";
+            }
+        }
+        private void loginsuccess(string strnr) {
+            webBrowser.Visible = true;
+            webBrowser.Navigate(serverurl+"?rocktoken=" + strnr);
+            webBrowser.ObjectForScripting = this;
+        }
+        private void BrowserComplented(object sender, WebBrowserDocumentCompletedEventArgs e)
+        {
+            string webtest = webBrowser.Document.Title.ToString();
+            this.Text =webtest;
+            notifyIcon1.Text = webtest;
+        }
+        public void runscript(String act, String can, String can1)
+        {
+            Object[] oPSs = new Object[2] { can, can1 };
+            try
+            {
+                webBrowser.Document.InvokeScript(act, oPSs);
+            }catch(Exception){
+            }
+        }
+        public void setdingtime(int time)
+        {
+            runtimemiash = time;
+        }
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            timer1runshoa();
+        }
+        private void timer1runshoa()
+        {
+            if (runtime == runtimemiash)
+            {
+                dingshiliank();
+            }
+            else
+            {
+                runtime++;
+            }
+            if (runtimesb == 1)
+                runtimes++;
+            if (runtimes == 10)
+            {
+                if (runtimesb == 1)
+                { 
+                    boolass = false;
+                    connectserverss(adminid, "task");
+                    runtimesb = 0;
+                }
+            }
+        }
+        private void dingshiliank()
+        {
+            runtime = 0;
+            if (!(fistsuccess == true && adminid != ""))
+                return;
+            runtimesb = 1;
+            runtimes = 0;
+            connectsend("tasklinks@@@"+adminid+"@@@dingtime"+adminid);
+        }
+        public bool connectsend(string msg)
+        {
+            if(boolass==false)
+                return false;
+            String SenMsg = msg;
+            try
+            {
+                clientSocket.Send(Encoding.UTF8.GetBytes(SenMsg));
+                return true;
+            }catch(Exception){
+                return false;
+            }
+        }
+        private void FormCloseing(object sender, FormClosingEventArgs e)
+        {
+            closeConnect(true);
+        }
+        private void cogbtn_Click(object sender, EventArgs e)
+        {
+            cogForm cogf = new cogForm();
+            cogf.setPath(mdbpath);
+            if (cogf.ShowDialog() == DialogResult.OK)
+            {
+                initset();
+            }
+            cogf = null;
+        }
+        private void initset()
+        {
+            serverurl = mdb.get("url");
+            serverIP = mdb.get("ip");
+            string NameValue = mdb.get("port");
+            if (NameValue != "")
+                serverport = Convert.ToInt32(NameValue);
+        }
+        public void showapopup(string msg, string popid,string url)
+        {
+            try
+            {
+                popup.Show();
+            }catch(Exception){
+                popup = null;
+            }
+            if (popup == null)
+                popup = new popupForm();
+            this.popupid = popid;
+            popup.Show();
+            popup.setTitle("REIM提示", msg, url);
+            popup.setForm(this);
+        }
+        public void closepopup()
+        {
+            if (popup != null)
+                popup.Close();
+            popup = null;
+        }
+        public void popupback()
+        {
+            closepopup();
+            runscript("connectpopopen", popupid, "");
+        }
+        public void connectopenurl(string url)
+        {
+            runscript("connectopenurl", url, ""); 
+        }
+        public void open(string title,string num, string url, int w, int h)
+        {
+            windowForm mips = this.getwinopen(num);
+            if (mips == null)
+            {
+                mips = new windowForm();
+                if (num != "")
+                {
+                    winopen.Add(num);
+                    winopenform.Add(mips);
+                }
+                if (url.IndexOf("http") < 0)
+                    url = serverurl + url;
+                mips.setCont(title, url);
+                mips.setForm(this);
+                mips.setWindowWh(w,h);
+            }
+            mips.Show();
+            mips.Visible = true;
+            mips.WindowState = FormWindowState.Normal;
+            mips.Activate();
+        }
+        public bool runwinopen(string num, string funs, string can1, string can2)
+        {
+            windowForm mips = this.getwinopen(num);
+            bool mipsc = false;
+            if (mips != null) {
+                mips.runscript(funs, can1, can2,"");
+                mipsc = true;
+            }
+            return mipsc;
+        }
+        public void winfocus(string num)
+        {
+            windowForm mips = this.getwinopen(num);
+            if (mips != null)
+            {
+                mips.Show();
+                mips.Visible = true;
+                mips.WindowState = FormWindowState.Normal;
+                mips.Activate();
+            }
+        }
+        public windowForm getwinopen(string num) {
+            windowForm mips = null;
+            if (num == "")
+                return mips;
+            int opens = winopen.LastIndexOf(num);
+            if (opens > -1)
+                mips = (windowForm)winopenform[opens];
+            if (mips != null){
+                try
+                {
+                    mips.Show();
+                }catch(Exception){
+                    mips = null;
+                }
+            }
+            return mips;
+        }
+        public void getfilebase64(string path) {
+           
+            msg = path;
+            Thread checkthread = new Thread(getfilebase64_temp);
+            checkthread.Start();
+        }
+        private void getfilebase64_temp()
+        {
+            string sb = webim.getfilebase64(msg);
+            filesize = this.getfilesize(msg);
+            msg = sb;
+            this.BeginInvoke(new myinvaok(getfilebase64_tempss));
+        }
+        private void getfilebase64_tempss()
+        {
+            this.runscript("connectreadfileback", msg,filesize+"");
+            msg = "";
+        }
+        public long getfilesize(string path) {
+            return webim.getfilesize(path);
+        }
+        [DllImport("user32.dll", EntryPoint = "keybd_event")]
+        public static extern void keybd_event(byte bVk, byte bScan, int dwFlags,int dwExtraInfo);
+        public void cropScreen() {
+            keybd_event(0x11, 0, 0, 0);
+            keybd_event(0x12, 0, 0, 0);
+            keybd_event(0x41, 0, 0, 0);
+            keybd_event(0x11, 0, 0x2, 0);
+            keybd_event(0x12, 0, 0x2, 0);
+            keybd_event(0x41, 0, 0x2, 0);
+        }
+        public void formclose() {
+            this.Close();
+        }
+        private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            openform();
+        }
+        private void openform()
+        {
+            this.Visible = true;
+            this.WindowState = FormWindowState.Normal;
+            this.Activate();
+        }
+        private void Form1_Resize(object sender, EventArgs e)
+        {
+            if (this.WindowState == FormWindowState.Minimized)
+            {
+                this.Visible = false;
+            }
+        }
+        private void user_keyup(object sender, KeyEventArgs e)
+        {
+            if (e.KeyValue == 13)
+                pass.Focus();
+        }
+        private void pass_Keyup(object sender, KeyEventArgs e)
+        {
+            if (e.KeyValue == 13)
+                login();
+        }
+        public void addhistory(string name, string namdid, string type, string lastdt)
+        {
+            mdb.addhistory(adminid, name, namdid, type, lastdt, "add");
+        }
+        public void delhistory(string type, string namdid)
+        {
+            mdb.addhistory(adminid, "", namdid, type,"","del");
+        }
+        public string gethistory(string uid)
+        {
+            string rit = mdb.gethistory(uid);
+            return rit;
+        }
+        public void changeicon(int lx)
+        {
+            string icopath = "resources/logo.ico";
+            if(lx==1)
+            icopath = "resources/logo1.ico";
+            notifyIcon1.Icon=new Icon(icopath);
+        }
+        public void moveform()
+        {
+                
+        }
+    }
+}

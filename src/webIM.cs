@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.IO;
+using System.Net;
+
+namespace oaclient
+{
+    static class webim
+    {
+        //封装的统一读取URL信息函数
+        public static string geturlstr(string strUrl)//传入URL
+        {
+            string srcString = "";//返回变量;
+            try
+            {
+                Random rnd = new Random();
+                string s = rnd.Next().ToString();
+                //请求URL
+                WebRequest wReq = WebRequest.Create(strUrl + "&rand=" + s);
+                wReq.Timeout = 999999; //设置超时时间
+                WebResponse wResp = wReq.GetResponse();
+                //获取URL信息
+                StreamReader sr = new System.IO.StreamReader(wResp.GetResponseStream(), System.Text.Encoding.UTF8);
+                srcString = sr.ReadToEnd();
+                sr.Close(); sr.Dispose(); wResp.Close();
+                //释放资源
+            }
+            catch (Exception e) { srcString = "error:" + e.Message.ToString(); }
+            System.Console.WriteLine(strUrl +"："+ srcString);
+            return srcString;
+        }
+        //获取文件列表
+        public static List<string> getfile(string path)
+        {
+            List<string> listVector = new List<string>();//定义返回变量
+            try
+            {
+                string str = "";
+                if (File.Exists(path))
+                {
+                    // Encoding.Default is the system ANSI code page, not UTF-8.
+                    StreamReader sr = new StreamReader(path, Encoding.Default);
+                    while ((str = sr.ReadLine()) != null)
+                    {
+                        listVector.Add(str);
+                    }
+                    sr.Close();
+                }
+            }
+            catch (Exception) { }
+            return listVector;
+        }
+        //获取文件的Base64编码
+        public static string getfilebase64(string path)
+        {
+            string srcString = "";
+            if (File.Exists(path))
+            {
+                FileStream fs = File.OpenRead(path); //OpenRead
+                BinaryReader br = new BinaryReader(fs);
+                // Convert.ToInt32 throws OverflowException for files over Int32.MaxValue bytes.
+                // Nothing here catches it.
+                Byte[] postBytes = br.ReadBytes(Convert.ToInt32(fs.Length));
+
+                srcString = Convert.ToBase64String(postBytes);
+                br.Close(); fs.Close();
+            }
+            return srcString;
+        }
+        //获取文件size
+        public static long getfilesize(string path)
+        {
+            // A missing file gives 0, the same as an empty file.
+            long size = 0;
+            if (File.Exists(path))
+            {
+                FileInfo fi = new FileInfo(path);
+                size = fi.Length;
+            }
+            return size;
+        }
+
+        //webIM
+        public static string encode(string str)
+        {
+            string retstr = "";
+            for (int i = 0; i < str.Length; i++)
+            {
+                // Each char shifts up by 6 code units. 'a' (97) becomes 'g' (103). The char cast
+                // wraps, so 0xFFFB becomes 0x0001.
+                retstr = retstr + (char)(str[i] + 8 - 2);
+            }
+            return retstr;
+        }
+        //webIM
+        public static string decode(string str)
+        {
+            string retstr = "";
+            for (int i = 0; i < str.Length; i++)
+            {
+                // This is the exact inverse of encode: shift down by 6, wrapping below zero. 'g'
+                // (103) gives back 'a' (97).
+                retstr = retstr + (char)(str[i] - 8 + 2);
+            }
+            return retstr;
+        }
+
+        public static string serverurl = "";
+    }
+}

@@ -1,0 +1,156 @@
+using System;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;   
+using Microsoft.Win32;
+
+namespace oaclient
+{
+    [ComVisible(true)]
+    public partial class windowForm : Form
+    {
+        private delegate void myinvaok();
+        private mainForm mForm;
+        string msg="";
+        string filepath;
+        string errormsg;
+        long filesize;
+        long maxsize = 52428800;
+        public windowForm()
+        {
+            InitializeComponent();
+        }
+        public void setCont(string title, string url)
+        {
+            this.Text = title;
+            webBrowser.Navigate(url);
+
+        }
+        private void windowForm_Load(object sender, EventArgs e)
+        {
+            Random random = new Random();
+            int sland = random.Next(-99, 99);
+            webBrowser.ObjectForScripting = this;
+            Rectangle rect = SystemInformation.VirtualScreen;
+            int M_SCREENX = rect.Width;
+            int M_SCREENY = rect.Height;
+            this.Left = (M_SCREENX - this.Width) / 2 + sland;
+            this.Top = (M_SCREENY - this.Height) / 2 + sland;
+        }
+        public void runscript(String act, String can, String can1,String can2)
+        {
+            Object[] oPSs = new Object[3] { can, can1,can2 };
+            try
+            {
+                webBrowser.Document.InvokeScript(act, oPSs);
+            }catch(Exception ex){
+
+                errormsg = ex.Message.ToString();
+
+            }
+        }
+        private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
+        {
+            pictureLoad.Visible = false;
+            this.Text = webBrowser.Document.Title.ToString();
+        }
+        //------- Mform
+        public void setForm(mainForm form1)
+        {
+            mForm = form1;
+        }
+        public void connectreceive(string str1)
+        {
+            runscript("connectreceive", str1, "","");
+        }
+        public void setMaxsize(long da)
+        {
+            maxsize = da;
+        }
+        public bool connectsend(string msg)
+        {
+            return mForm.connectsend(msg);
+        }
+        public void addhistory(string name, string namdid, string type, string lastdt) {
+            mForm.addhistory(name, namdid, type, lastdt);
+        }
+        public void cropScreen()
+        {
+            mForm.cropScreen();
+        }
+        public void getClipoption() {
+            string gitpath = @"C:\Windows\REIM_VENDOR.jpg";
+            string gtup = "";
+            filesize = 0;
+            if (System.Windows.Forms.Clipboard.ContainsImage())
+            {
+                Image getimage = Clipboard.GetImage();
+                getimage.Save(gitpath, System.Drawing.Imaging.ImageFormat.Jpeg);
+                gtup = webim.getfilebase64(gitpath);
+                filesize = webim.getfilesize(gitpath);
+            }
+            this.runscript("connectreadfileback", gtup, filesize + "",gitpath);
+        }
+        public void openerrunscript(string funs, string can1, string can2)
+        {
+            mForm.runscript(funs, can1, can2);
+        }
+        public void getfilebase64(string path)
+        {
+            msg=path;
+            filepath = path;
+            filesize = webim.getfilesize(filepath);
+            runscript("connectreadfileinit", path, filesize+"","");
+        }
+        public void getfilebase64jixu()
+        {
+            Thread checkthread = new Thread(getfilebase64_temp);
+            checkthread.Start();
+        }
+        private void getfilebase64_temp()
+        {
+            string sb = webim.getfilebase64(filepath);
+            msg = sb;
+            this.BeginInvoke(new myinvaok(getfilebase64_tempss));
+        }
+        private void getfilebase64_tempss()
+        {
+            this.runscript("connectreadfileback", msg,filesize+"",filepath);
+            msg = "";
+            GC.Collect();
+        }
+        public void formclose()
+        {
+            Close();
+        }
+        public void setWindowWh(int w, int h) {
+            if (w > 250)
+                this.Width = w;
+            if (h > 150)
+                this.Height = h;
+        }
+        public void open(string title, string num, string url, int w, int h)
+        {
+            mForm.open(title,num, url, w, h);
+        }
+        public void selectfile(string type) {
+            string filetypes="图片文件|*.jpg;*.gif;*.bmp;*.png;*.jpeg";
+            string filedoc = "文档文件|*.doc;*.docx;*.xls;*.xlsx;*.ppt;*.pdf;*.pptx";
+            string filestr = "所有文件|*.*|" + filetypes + "|" + filedoc;
+            if(type=="image")
+                filestr=filetypes;
+            if(type=="doc")
+                filestr = filedoc;
+            OpenFileDialog openFileDialog1 = new OpenFileDialog();
+            openFileDialog1.Multiselect = false;
+            openFileDialog1.Title = "请选择文件...";
+            openFileDialog1.Filter = filestr;
+            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                string file = openFileDialog1.FileName;
+                getfilebase64(file);
+            }
+        }
+    }
+}
