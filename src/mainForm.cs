@@ -325,7 +325,7 @@ namespace oaclient
         }
         private void timer1runshoa()
         {
-            if (runtime == runtimemiash)
+            if (runtime >= runtimemiash)
             {
                 dingshiliank();
             }

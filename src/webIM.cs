@@ -55,17 +55,21 @@ namespace oaclient
         public static string getfilebase64(string path)
         {
             string srcString = "";
-            if (File.Exists(path))
+            try
             {
-                FileStream fs = File.OpenRead(path); //OpenRead
-                BinaryReader br = new BinaryReader(fs);
-                // Convert.ToInt32 throws OverflowException for files over Int32.MaxValue bytes.
-                // Nothing here catches it.
-                Byte[] postBytes = br.ReadBytes(Convert.ToInt32(fs.Length));
+                if (File.Exists(path))
+                {
+                    FileStream fs = File.OpenRead(path); //OpenRead
+                    BinaryReader br = new BinaryReader(fs);
+                    // Convert.ToInt32 throws OverflowException for files over Int32.MaxValue bytes:
+                    // such a file gives "", as a missing file does.
+                    Byte[] postBytes = br.ReadBytes(Convert.ToInt32(fs.Length));
 
-                srcString = Convert.ToBase64String(postBytes);
-                br.Close(); fs.Close();
+                    srcString = Convert.ToBase64String(postBytes);
+                    br.Close(); fs.Close();
+                }
             }
+            catch (Exception) { }
             return srcString;
         }
         //获取文件size
