@@ -8,7 +8,6 @@ namespace oaclient
         [STAThread]
         static void Main()
         {
-            Application.EnableVisualStyles();
             Application.Run(new mainForm());
         }
     }
