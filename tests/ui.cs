@@ -86,10 +86,11 @@ namespace oaclient.tests
             timer.Interval = 100;
             timer.Tick += delegate
             {
-                if (open<cogForm>() == null)
+                cogForm cog = open<cogForm>();
+                if (cog == null)
                     return;
                 timer.Stop();
-                act(open<cogForm>());
+                act(cog);
             };
             timer.Start();
         }
