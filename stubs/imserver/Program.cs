@@ -65,8 +65,13 @@ namespace imserver
             {
                 string[] user;
                 lock (tokens) tokens.TryGetValue(q["rocktoken"], out user);
-                text = user == null ? "error:登录已失效" : page(user);
-                if (user != null) type = "text/html";
+                if (user == null)
+                    text = "error:登录已失效";
+                else
+                {
+                    type = "text/html";
+                    text = page(user);
+                }
             }
             Console.WriteLine("http " + ctx.Request.Url + " -> " + (type == "text/html" ? "页面" : text));
             byte[] data = Encoding.UTF8.GetBytes(text);
