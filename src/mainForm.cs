@@ -15,6 +15,7 @@ namespace oaclient
     public partial class mainForm : Form
     {
         private delegate void myinvaok();
+        private delegate void myinvaokstr(string msg);
         private Thread receiveThread;
         private Socket clientSocket;
         private static byte[] result = new byte[1024 * 1024];
@@ -111,6 +112,8 @@ namespace oaclient
             }catch (Exception ex)
             {
                 msg = ex.Message.ToString();
+                if (clientSocket != null)
+                    clientSocket.Close();
             }
             finally
             {
@@ -142,23 +145,29 @@ namespace oaclient
         }
         private void ReceiveMessage()
         {
+            Socket sock = clientSocket;
             while (true)
             {
                 try
                 {
-                    int receiveNumber = clientSocket.Receive(result);
+                    int receiveNumber = sock.Receive(result);
                     if (receiveNumber > 0)
                     {
-                        msg = Encoding.UTF8.GetString(result, 0, receiveNumber);
-                        frommsg = clientSocket.RemoteEndPoint.ToString();
-                        this.BeginInvoke(new myinvaok(ReceiveBack));
+                        frommsg = sock.RemoteEndPoint.ToString();
+                        this.BeginInvoke(new myinvaokstr(ReceiveBack), Encoding.UTF8.GetString(result, 0, receiveNumber));
+                    }
+                    else
+                    {
+                        throw new SocketException((int)SocketError.Disconnecting);
                     }
                 }
                 catch (Exception)
                 {
                     try
                     {
-                        this.BeginInvoke(new myinvaok(closeback));
+                        //重连后旧连接的结束不再关闭新连接
+                        if (clientSocket == null || clientSocket == sock)
+                            this.BeginInvoke(new myinvaok(closeback));
                     }
                     catch (Exception)
                     {
@@ -168,7 +177,7 @@ namespace oaclient
                 }
             }
         }
-        private void ReceiveBack()
+        private void ReceiveBack(string msg)
         {
             Console.WriteLine("收到到{0}说：{1}", frommsg, msg);
             string act1 = "";
@@ -339,9 +348,12 @@ namespace oaclient
             {
                 if (runtimesb == 1)
                 { 
+                    Socket oldsocket = clientSocket;
                     boolass = false;
                     connectserverss(adminid, "task");
                     runtimesb = 0;
+                    if (oldsocket != null)
+                        oldsocket.Close();
                 }
             }
         }
@@ -481,14 +493,15 @@ namespace oaclient
         }
         public void getfilebase64(string path) {
            
-            msg = path;
+            if (!webim.selectfiles.Contains(path))
+                path = "";
             Thread checkthread = new Thread(getfilebase64_temp);
-            checkthread.Start();
+            checkthread.Start(path);
         }
-        private void getfilebase64_temp()
+        private void getfilebase64_temp(object path)
         {
-            string sb = webim.getfilebase64(msg);
-            filesize = this.getfilesize(msg);
+            string sb = webim.getfilebase64(path.ToString());
+            filesize = this.getfilesize(path.ToString());
             msg = sb;
             this.BeginInvoke(new myinvaok(getfilebase64_tempss));
         }

@@ -12,6 +12,7 @@ namespace oaclient
         public static string geturlstr(string strUrl)//传入URL
         {
             string srcString = "";//返回变量;
+            WebResponse wResp = null;
             try
             {
                 Random rnd = new Random();
@@ -19,7 +20,7 @@ namespace oaclient
                 //请求URL
                 WebRequest wReq = WebRequest.Create(strUrl + "&rand=" + s);
                 wReq.Timeout = 999999; //设置超时时间
-                WebResponse wResp = wReq.GetResponse();
+                wResp = wReq.GetResponse();
                 //获取URL信息
                 StreamReader sr = new System.IO.StreamReader(wResp.GetResponseStream(), System.Text.Encoding.UTF8);
                 srcString = sr.ReadToEnd();
@@ -27,6 +28,7 @@ namespace oaclient
                 //释放资源
             }
             catch (Exception e) { srcString = "error:" + e.Message.ToString(); }
+            finally { if (wResp != null) wResp.Close(); }
             System.Console.WriteLine(strUrl +"："+ srcString);
             return srcString;
         }
@@ -55,11 +57,12 @@ namespace oaclient
         public static string getfilebase64(string path)
         {
             string srcString = "";
+            FileStream fs = null;
             try
             {
                 if (File.Exists(path))
                 {
-                    FileStream fs = File.OpenRead(path); //OpenRead
+                    fs = File.OpenRead(path); //OpenRead
                     BinaryReader br = new BinaryReader(fs);
                     // Convert.ToInt32 throws OverflowException for files over Int32.MaxValue bytes:
                     // such a file gives "", as a missing file does.
@@ -70,6 +73,7 @@ namespace oaclient
                 }
             }
             catch (Exception) { }
+            finally { if (fs != null) fs.Close(); }
             return srcString;
         }
         //获取文件size
@@ -111,5 +115,7 @@ namespace oaclient
         }
 
         public static string serverurl = "";
+        //用户在选择框里选的文件，页面只能读这些
+        public static List<string> selectfiles = new List<string>();
     }
 }

@@ -11,6 +11,7 @@ namespace oaclient
     public partial class windowForm : Form
     {
         private delegate void myinvaok();
+        private delegate void myinvaokfile(string msg, long filesize, string filepath);
         private mainForm mForm;
         string msg="";
         string filepath;
@@ -80,13 +81,14 @@ namespace oaclient
             mForm.cropScreen();
         }
         public void getClipoption() {
-            string gitpath = @"C:\Windows\REIM_VENDOR.jpg";
+            string gitpath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "REIM_VENDOR.jpg");
             string gtup = "";
             filesize = 0;
             if (System.Windows.Forms.Clipboard.ContainsImage())
             {
                 Image getimage = Clipboard.GetImage();
                 getimage.Save(gitpath, System.Drawing.Imaging.ImageFormat.Jpeg);
+                getimage.Dispose();
                 gtup = webim.getfilebase64(gitpath);
                 filesize = webim.getfilesize(gitpath);
             }
@@ -98,6 +100,8 @@ namespace oaclient
         }
         public void getfilebase64(string path)
         {
+            if (!webim.selectfiles.Contains(path))
+                path = "";
             msg=path;
             filepath = path;
             filesize = webim.getfilesize(filepath);
@@ -110,11 +114,12 @@ namespace oaclient
         }
         private void getfilebase64_temp()
         {
-            string sb = webim.getfilebase64(filepath);
-            msg = sb;
-            this.BeginInvoke(new myinvaok(getfilebase64_tempss));
+            string path = filepath;
+            long size = filesize;
+            string sb = webim.getfilebase64(path);
+            this.BeginInvoke(new myinvaokfile(getfilebase64_tempss), sb, size, path);
         }
-        private void getfilebase64_tempss()
+        private void getfilebase64_tempss(string msg, long filesize, string filepath)
         {
             this.runscript("connectreadfileback", msg,filesize+"",filepath);
             msg = "";
@@ -149,6 +154,7 @@ namespace oaclient
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 string file = openFileDialog1.FileName;
+                webim.selectfiles.Add(file);
                 getfilebase64(file);
             }
         }

@@ -72,6 +72,30 @@ namespace oaclient.tests
         }
 
         [Fact]
+        public void window_reads_only_the_file_the_user_chose()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllBytes(path, new byte[] { 1, 2, 3 });
+            FieldInfo filesize = typeof(windowForm).GetField("filesize", BindingFlags.NonPublic | BindingFlags.Instance);
+            ui.run(delegate(mainForm form)
+            {
+                form.open("聊天", "u5", "?m=chat", 600, 400);
+                windowForm win = form.getwinopen("u5");
+                win.getfilebase64(path);
+                Assert.Equal(0L, filesize.GetValue(win));
+                ui.dialog(delegate(Form dlg)
+                {
+                    dlg.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = path;
+                    ((Button)dlg.AcceptButton).PerformClick();
+                });
+                win.selectfile("");
+                Assert.Equal(3L, filesize.GetValue(win));
+                win.Close();
+            });
+            File.Delete(path);
+        }
+
+        [Fact]
         public void file_reads_as_base64_and_a_too_large_one_gives_nothing()
         {
             string path = Path.GetTempFileName();

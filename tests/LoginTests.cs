@@ -65,7 +65,7 @@ namespace oaclient.tests
             ui.settings("", "", "");
             ui.run(delegate(mainForm form)
             {
-                ui.dialog(delegate(cogForm cog)
+                ui.dialog(delegate(Form cog)
                 {
                     ui.find<TextBox>(cog, "url").Text = ui.url;
                     ui.find<TextBox>(cog, "ip").Text = "127.0.0.1";
@@ -89,7 +89,7 @@ namespace oaclient.tests
             string tip = "";
             ui.run(delegate(mainForm form)
             {
-                ui.dialog(delegate(cogForm cog)
+                ui.dialog(delegate(Form cog)
                 {
                     ui.find<TextBox>(cog, "url").Text = "http://other/";
                     ui.find<TextBox>(cog, "port").Text = "80a";

@@ -80,17 +80,19 @@ namespace oaclient.tests
             return null;
         }
         //模态对话框打开后再操作它
-        public static void dialog(Action<cogForm> act)
+        public static void dialog(Action<Form> act)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 100;
             timer.Tick += delegate
             {
-                cogForm cog = open<cogForm>();
-                if (cog == null)
-                    return;
-                timer.Stop();
-                act(cog);
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal && f.Visible)
+                    {
+                        timer.Stop();
+                        act(f);
+                        return;
+                    }
             };
             timer.Start();
         }
