@@ -13,7 +13,6 @@ namespace oaclient
         private delegate void myinvaok();
         private delegate void myinvaokfile(string msg, long filesize, string filepath);
         private mainForm mForm;
-        string msg="";
         string filepath;
         string errormsg;
         long filesize;
@@ -102,7 +101,6 @@ namespace oaclient
         {
             if (!webim.selectfiles.Contains(path))
                 path = "";
-            msg=path;
             filepath = path;
             filesize = webim.getfilesize(filepath);
             runscript("connectreadfileinit", path, filesize+"","");
@@ -122,7 +120,6 @@ namespace oaclient
         private void getfilebase64_tempss(string msg, long filesize, string filepath)
         {
             this.runscript("connectreadfileback", msg,filesize+"",filepath);
-            msg = "";
             GC.Collect();
         }
         public void formclose()
