@@ -19,15 +19,15 @@ namespace oaclient
         private Thread receiveThread;
         private Socket clientSocket;
         private static byte[] result = new byte[1024 * 1024];
-        private static bool boolass = false;
+        private static bool connected = false;
         private static bool linksuccess = false;
-        private static bool fistsuccess = false;
+        private static bool firstsuccess = false;
         string msg = "";
-        string frommsg = "";
+        string fromaddr = "";
         string adminid = "";
         long filesize;
         string mdbpath = "";
-        string colsgmsg = "";
+        string closemsg = "";
         string linkstype = "";
         string clientrand = "";
         access mdb;
@@ -35,9 +35,9 @@ namespace oaclient
         string serverIP = "127.0.0.1";
         string serverurl = "http://192.168.1.81:90/rock/";
         int runtime = 0;
-        int runtimes = 0;
-        int runtimesb = 0;
-        int runtimemiash = 30;
+        int waittime = 0;
+        int waitreply = 0;
+        int dingtime = 30;
         popupForm popup = null;
         string popupid = "";
         ArrayList winopen = new ArrayList();
@@ -96,15 +96,15 @@ namespace oaclient
         {
             formclose();
         }
-        private void linkstxtemp()
+        private void linkserver()
         {
             try{
-                if (boolass == false)
+                if (connected == false)
                 {
                     IPAddress ip = IPAddress.Parse(serverIP);
                     clientSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     clientSocket.Connect(new IPEndPoint(ip, this.serverport));
-                    boolass = true;
+                    connected = true;
                     receiveThread = new Thread(ReceiveMessage);
                     receiveThread.Start();
                 }
@@ -117,31 +117,31 @@ namespace oaclient
             }
             finally
             {
-                this.BeginInvoke(new myinvaok(linksReceive));
+                this.BeginInvoke(new myinvaok(linkback));
             }
         }
-        private void linksReceive()
+        private void linkback()
         {
             if (msg == "")
             {
                 connectsend("connect@@@" + adminid+"@@@"+ linkstype+"@@@" + clientrand);
-                boolass = true;
+                connected = true;
             }
             else
             {
                 runscript("connectchange", msg, "");
-                boolass = false;
+                connected = false;
             }
         }
         public void connectserver(string uid)
         {
-            this.connectserverss(uid, "fist");
+            this.connectservertype(uid, "fist");
         }
-        private void connectserverss(string uid,string lxs)
+        private void connectservertype(string uid,string type)
         {
             adminid = uid;
-            linkstype = lxs;
-            linkstxtemp();
+            linkstype = type;
+            linkserver();
         }
         private void ReceiveMessage()
         {
@@ -153,7 +153,7 @@ namespace oaclient
                     int receiveNumber = sock.Receive(result);
                     if (receiveNumber > 0)
                     {
-                        frommsg = sock.RemoteEndPoint.ToString();
+                        fromaddr = sock.RemoteEndPoint.ToString();
                         this.BeginInvoke(new myinvaokstr(ReceiveBack), Encoding.UTF8.GetString(result, 0, receiveNumber));
                     }
                     else
@@ -179,7 +179,7 @@ namespace oaclient
         }
         private void ReceiveBack(string msg)
         {
-            Console.WriteLine("收到到{0}说：{1}", frommsg, msg);
+            Console.WriteLine("收到到{0}说：{1}", fromaddr, msg);
             string act1 = "";
             string act2 = "";
             string act3 = "";
@@ -199,11 +199,11 @@ namespace oaclient
                     this.onofflinetz("online");
                 }
                 linksuccess = true;
-                fistsuccess = true;
+                firstsuccess = true;
             }
             else if (act1 == "connectclose")
             {
-                colsgmsg = act3;
+                closemsg = act3;
                 closeConnect(false);
             }
             else if (act1 == "connectother")
@@ -216,7 +216,7 @@ namespace oaclient
             }
             else if (act1 == "tasklinks")
             {
-                this.runtimesb = 0;
+                this.waitreply = 0;
             }
             else {
                 runscript("connectreceother", msg, "");
@@ -228,24 +228,24 @@ namespace oaclient
         }
         private void closeback()
         {
-            runscript("connectclose", colsgmsg, "");
+            runscript("connectclose", closemsg, "");
             closeConnect(true);
-            colsgmsg = "";
+            closemsg = "";
             
         }
-        private void closeConnect(bool dbo)
+        private void closeConnect(bool notifyoffline)
         {
            
             if (clientSocket != null)
             {
-                if (dbo == true && linksuccess == true)
+                if (notifyoffline == true && linksuccess == true)
                     this.onofflinetz("offline");
                 clientSocket.Close();
             }
             clientSocket = null;
             if (receiveThread != null)
                 receiveThread.Abort();
-            boolass = false;
+            connected = false;
             linksuccess = false;
         }
         private void loginbtn_Click(object sender, EventArgs e)
@@ -326,49 +326,49 @@ namespace oaclient
         }
         public void setdingtime(int time)
         {
-            runtimemiash = time;
+            dingtime = time;
         }
         private void timer1_Tick(object sender, EventArgs e)
         {
-            timer1runshoa();
+            heartbeat();
         }
-        private void timer1runshoa()
+        private void heartbeat()
         {
-            if (runtime >= runtimemiash)
+            if (runtime >= dingtime)
             {
-                dingshiliank();
+                dingshilink();
             }
             else
             {
                 runtime++;
             }
-            if (runtimesb == 1)
-                runtimes++;
-            if (runtimes == 10)
+            if (waitreply == 1)
+                waittime++;
+            if (waittime == 10)
             {
-                if (runtimesb == 1)
+                if (waitreply == 1)
                 { 
                     Socket oldsocket = clientSocket;
-                    boolass = false;
-                    connectserverss(adminid, "task");
-                    runtimesb = 0;
+                    connected = false;
+                    connectservertype(adminid, "task");
+                    waitreply = 0;
                     if (oldsocket != null)
                         oldsocket.Close();
                 }
             }
         }
-        private void dingshiliank()
+        private void dingshilink()
         {
             runtime = 0;
-            if (!(fistsuccess == true && adminid != ""))
+            if (!(firstsuccess == true && adminid != ""))
                 return;
-            runtimesb = 1;
-            runtimes = 0;
+            waitreply = 1;
+            waittime = 0;
             connectsend("tasklinks@@@"+adminid+"@@@dingtime"+adminid);
         }
         public bool connectsend(string msg)
         {
-            if(boolass==false)
+            if(connected==false)
                 return false;
             String SenMsg = msg;
             try
