@@ -14,8 +14,8 @@ namespace oaclient
     [ComVisible(true)]
     public partial class mainForm : Form
     {
-        private delegate void myinvaok();
-        private delegate void myinvaokstr(string msg);
+        private delegate void myinvoke();
+        private delegate void myinvokestr(string msg);
         private Thread receiveThread;
         private Socket clientSocket;
         private static byte[] result = new byte[1024 * 1024];
@@ -72,9 +72,9 @@ namespace oaclient
         {
             String rand = "";
             Random random = new Random();
-            int builder = random.Next(100, 999);
+            int num = random.Next(100, 999);
             string datetimestr = System.DateTime.Now.ToString("yyyyMMddHHmmss");
-            rand = datetimestr + builder;
+            rand = datetimestr + num;
             return rand;
         }
         private void addMenu() {
@@ -117,7 +117,7 @@ namespace oaclient
             }
             finally
             {
-                this.BeginInvoke(new myinvaok(linkback));
+                this.BeginInvoke(new myinvoke(linkback));
             }
         }
         private void linkback()
@@ -154,7 +154,7 @@ namespace oaclient
                     if (receiveNumber > 0)
                     {
                         fromaddr = sock.RemoteEndPoint.ToString();
-                        this.BeginInvoke(new myinvaokstr(ReceiveBack), Encoding.UTF8.GetString(result, 0, receiveNumber));
+                        this.BeginInvoke(new myinvokestr(ReceiveBack), Encoding.UTF8.GetString(result, 0, receiveNumber));
                     }
                     else
                     {
@@ -167,7 +167,7 @@ namespace oaclient
                     {
                         //重连后旧连接的结束不再关闭新连接
                         if (clientSocket == null || clientSocket == sock)
-                            this.BeginInvoke(new myinvaok(closeback));
+                            this.BeginInvoke(new myinvoke(closeback));
                     }
                     catch (Exception)
                     {
@@ -286,7 +286,7 @@ namespace oaclient
         private void loginsubmitcheck(object runurl)
         {
             msg = webim.geturlstr(runurl.ToString());
-            this.BeginInvoke(new myinvaok(loginsubmitchecks));
+            this.BeginInvoke(new myinvoke(loginsubmitchecks));
         }
         private void loginsubmitchecks()
         {
@@ -311,16 +311,16 @@ namespace oaclient
         }
         private void BrowserComplented(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            string webtest = webBrowser.Document.Title.ToString();
-            this.Text =webtest;
-            notifyIcon1.Text = webtest;
+            string title = webBrowser.Document.Title.ToString();
+            this.Text =title;
+            notifyIcon1.Text = title;
         }
         public void runscript(String act, String can, String can1)
         {
-            Object[] oPSs = new Object[2] { can, can1 };
+            Object[] args = new Object[2] { can, can1 };
             try
             {
-                webBrowser.Document.InvokeScript(act, oPSs);
+                webBrowser.Document.InvokeScript(act, args);
             }catch(Exception){
             }
         }
@@ -397,9 +397,9 @@ namespace oaclient
         {
             serverurl = mdb.get("url");
             serverIP = mdb.get("ip");
-            string NameValue = mdb.get("port");
-            if (NameValue != "")
-                serverport = Convert.ToInt32(NameValue);
+            string port = mdb.get("port");
+            if (port != "")
+                serverport = Convert.ToInt32(port);
         }
         public void showapopup(string msg, string popid,string url)
         {
@@ -433,79 +433,79 @@ namespace oaclient
         }
         public void open(string title,string num, string url, int w, int h)
         {
-            windowForm mips = this.getwinopen(num);
-            if (mips == null)
+            windowForm win = this.getwinopen(num);
+            if (win == null)
             {
-                mips = new windowForm();
+                win = new windowForm();
                 if (num != "")
                 {
                     winopen.Add(num);
-                    winopenform.Add(mips);
+                    winopenform.Add(win);
                 }
                 if (url.IndexOf("http") < 0)
                     url = serverurl + url;
-                mips.setCont(title, url);
-                mips.setForm(this);
-                mips.setWindowWh(w,h);
+                win.setCont(title, url);
+                win.setForm(this);
+                win.setWindowWh(w,h);
             }
-            mips.Show();
-            mips.Visible = true;
-            mips.WindowState = FormWindowState.Normal;
-            mips.Activate();
+            win.Show();
+            win.Visible = true;
+            win.WindowState = FormWindowState.Normal;
+            win.Activate();
         }
         public bool runwinopen(string num, string funs, string can1, string can2)
         {
-            windowForm mips = this.getwinopen(num);
-            bool mipsc = false;
-            if (mips != null) {
-                mips.runscript(funs, can1, can2,"");
-                mipsc = true;
+            windowForm win = this.getwinopen(num);
+            bool found = false;
+            if (win != null) {
+                win.runscript(funs, can1, can2,"");
+                found = true;
             }
-            return mipsc;
+            return found;
         }
         public void winfocus(string num)
         {
-            windowForm mips = this.getwinopen(num);
-            if (mips != null)
+            windowForm win = this.getwinopen(num);
+            if (win != null)
             {
-                mips.Show();
-                mips.Visible = true;
-                mips.WindowState = FormWindowState.Normal;
-                mips.Activate();
+                win.Show();
+                win.Visible = true;
+                win.WindowState = FormWindowState.Normal;
+                win.Activate();
             }
         }
         public windowForm getwinopen(string num) {
-            windowForm mips = null;
+            windowForm win = null;
             if (num == "")
-                return mips;
-            int opens = winopen.LastIndexOf(num);
-            if (opens > -1)
-                mips = (windowForm)winopenform[opens];
-            if (mips != null){
+                return win;
+            int index = winopen.LastIndexOf(num);
+            if (index > -1)
+                win = (windowForm)winopenform[index];
+            if (win != null){
                 try
                 {
-                    mips.Show();
+                    win.Show();
                 }catch(Exception){
-                    mips = null;
+                    win = null;
                 }
             }
-            return mips;
+            return win;
         }
         public void getfilebase64(string path) {
            
             if (!webim.selectfiles.Contains(path))
                 path = "";
-            Thread checkthread = new Thread(getfilebase64_temp);
-            checkthread.Start(path);
+            Thread readthread = new Thread(readfilebase64);
+            readthread.Start(path);
         }
-        private void getfilebase64_temp(object path)
+        private void readfilebase64(object path)
         {
             string sb = webim.getfilebase64(path.ToString());
             filesize = this.getfilesize(path.ToString());
             msg = sb;
-            this.BeginInvoke(new myinvaok(getfilebase64_tempss));
+            this.BeginInvoke(new myinvoke(readfileback));
         }
-        private void getfilebase64_tempss()
+        private void readfileback()
         {
             this.runscript("connectreadfileback", msg,filesize+"");
             msg = "";

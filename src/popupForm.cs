@@ -24,9 +24,9 @@ namespace oaclient
             msgla.Text = msg;
             this.url = url;
         }
-        public void setForm(mainForm form1)
+        public void setForm(mainForm form)
         {
-            mForm = form1;
+            mForm = form;
         }
         private void msgla_Click(object sender, EventArgs e)
         {

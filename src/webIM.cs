@@ -66,9 +66,9 @@ namespace oaclient
                     BinaryReader br = new BinaryReader(fs);
                     // Convert.ToInt32 throws OverflowException for files over Int32.MaxValue bytes:
                     // such a file gives "", as a missing file does.
-                    Byte[] postBytes = br.ReadBytes(Convert.ToInt32(fs.Length));
+                    Byte[] bytes = br.ReadBytes(Convert.ToInt32(fs.Length));
 
-                    srcString = Convert.ToBase64String(postBytes);
+                    srcString = Convert.ToBase64String(bytes);
                     br.Close(); fs.Close();
                 }
             }

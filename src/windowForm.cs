@@ -10,8 +10,8 @@ namespace oaclient
     [ComVisible(true)]
     public partial class windowForm : Form
     {
-        private delegate void myinvaok();
-        private delegate void myinvaokfile(string msg, long filesize, string filepath);
+        private delegate void myinvoke();
+        private delegate void myinvokefile(string msg, long filesize, string filepath);
         private mainForm mForm;
         string filepath;
         string errormsg;
@@ -30,20 +30,20 @@ namespace oaclient
         private void windowForm_Load(object sender, EventArgs e)
         {
             Random random = new Random();
-            int sland = random.Next(-99, 99);
+            int offset = random.Next(-99, 99);
             webBrowser.ObjectForScripting = this;
             Rectangle rect = SystemInformation.VirtualScreen;
             int M_SCREENX = rect.Width;
             int M_SCREENY = rect.Height;
-            this.Left = (M_SCREENX - this.Width) / 2 + sland;
-            this.Top = (M_SCREENY - this.Height) / 2 + sland;
+            this.Left = (M_SCREENX - this.Width) / 2 + offset;
+            this.Top = (M_SCREENY - this.Height) / 2 + offset;
         }
         public void runscript(String act, String can, String can1,String can2)
         {
-            Object[] oPSs = new Object[3] { can, can1,can2 };
+            Object[] args = new Object[3] { can, can1,can2 };
             try
             {
-                webBrowser.Document.InvokeScript(act, oPSs);
+                webBrowser.Document.InvokeScript(act, args);
             }catch(Exception ex){
 
                 errormsg = ex.Message.ToString();
@@ -56,17 +56,17 @@ namespace oaclient
             this.Text = webBrowser.Document.Title.ToString();
         }
         //------- Mform
-        public void setForm(mainForm form1)
+        public void setForm(mainForm form)
         {
-            mForm = form1;
+            mForm = form;
         }
         public void connectreceive(string str1)
         {
             runscript("connectreceive", str1, "","");
         }
-        public void setMaxsize(long da)
+        public void setMaxsize(long size)
         {
-            maxsize = da;
+            maxsize = size;
         }
         public bool connectsend(string msg)
         {
@@ -80,18 +80,18 @@ namespace oaclient
             mForm.cropScreen();
         }
         public void getClipoption() {
-            string gitpath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "REIM_VENDOR.jpg");
-            string gtup = "";
+            string imgpath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "REIM_VENDOR.jpg");
+            string base64 = "";
             filesize = 0;
             if (System.Windows.Forms.Clipboard.ContainsImage())
             {
-                Image getimage = Clipboard.GetImage();
-                getimage.Save(gitpath, System.Drawing.Imaging.ImageFormat.Jpeg);
-                getimage.Dispose();
-                gtup = webim.getfilebase64(gitpath);
-                filesize = webim.getfilesize(gitpath);
+                Image image = Clipboard.GetImage();
+                image.Save(imgpath, System.Drawing.Imaging.ImageFormat.Jpeg);
+                image.Dispose();
+                base64 = webim.getfilebase64(imgpath);
+                filesize = webim.getfilesize(imgpath);
             }
-            this.runscript("connectreadfileback", gtup, filesize + "",gitpath);
+            this.runscript("connectreadfileback", base64, filesize + "",imgpath);
         }
         public void openerrunscript(string funs, string can1, string can2)
         {
@@ -107,17 +107,17 @@ namespace oaclient
         }
         public void getfilebase64jixu()
         {
-            Thread checkthread = new Thread(getfilebase64_temp);
-            checkthread.Start();
+            Thread readthread = new Thread(readfilebase64);
+            readthread.Start();
         }
-        private void getfilebase64_temp()
+        private void readfilebase64()
         {
             string path = filepath;
             long size = filesize;
             string sb = webim.getfilebase64(path);
-            this.BeginInvoke(new myinvaokfile(getfilebase64_tempss), sb, size, path);
+            this.BeginInvoke(new myinvokefile(readfileback), sb, size, path);
         }
-        private void getfilebase64_tempss(string msg, long filesize, string filepath)
+        private void readfileback(string msg, long filesize, string filepath)
         {
             this.runscript("connectreadfileback", msg,filesize+"",filepath);
             GC.Collect();
