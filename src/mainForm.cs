@@ -52,10 +52,8 @@ namespace oaclient
             mdb = new access(mdbpath);
             clientrand = createrand();
             Rectangle rect = SystemInformation.VirtualScreen;
-            int M_SCREENX = rect.Width;
-            int M_SCREENY = rect.Height;
-            this.Left = M_SCREENX - this.Width - 25;
-            this.Top = (M_SCREENY - this.Height) / 2 - 20;
+            this.Left = rect.Width - this.Width - 25;
+            this.Top = (rect.Height - this.Height) / 2 - 20;
             msgtip.Text = "";
             initset();
             addMenu();
@@ -70,12 +68,10 @@ namespace oaclient
         }
         private String createrand()
         {
-            String rand = "";
             Random random = new Random();
             int num = random.Next(100, 999);
             string datetimestr = System.DateTime.Now.ToString("yyyyMMddHHmmss");
-            rand = datetimestr + num;
-            return rand;
+            return datetimestr + num;
         }
         private void addMenu() {
 
@@ -111,7 +107,7 @@ namespace oaclient
                 msg = "";
             }catch (Exception ex)
             {
-                msg = ex.Message.ToString();
+                msg = ex.Message;
                 if (clientSocket != null)
                     clientSocket.Close();
             }
@@ -311,7 +307,7 @@ namespace oaclient
         }
         private void BrowserComplented(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            string title = webBrowser.Document.Title.ToString();
+            string title = webBrowser.Document.Title;
             this.Text =title;
             notifyIcon1.Text = title;
         }
@@ -370,10 +366,9 @@ namespace oaclient
         {
             if(connected==false)
                 return false;
-            String SenMsg = msg;
             try
             {
-                clientSocket.Send(Encoding.UTF8.GetBytes(SenMsg));
+                clientSocket.Send(Encoding.UTF8.GetBytes(msg));
                 return true;
             }catch(Exception){
                 return false;
@@ -500,9 +495,8 @@ namespace oaclient
         }
         private void readfilebase64(object path)
         {
-            string sb = webim.getfilebase64(path.ToString());
+            msg = webim.getfilebase64(path.ToString());
             filesize = this.getfilesize(path.ToString());
-            msg = sb;
             this.BeginInvoke(new myinvoke(readfileback));
         }
         private void readfileback()
@@ -563,8 +557,7 @@ namespace oaclient
         }
         public string gethistory(string uid)
         {
-            string rit = mdb.gethistory(uid);
-            return rit;
+            return mdb.gethistory(uid);
         }
         public void changeicon(int lx)
         {

@@ -15,10 +15,8 @@ namespace oaclient
             WebResponse wResp = null;
             try
             {
-                Random rnd = new Random();
-                string s = rnd.Next().ToString();
                 //请求URL
-                WebRequest wReq = WebRequest.Create(strUrl + "&rand=" + s);
+                WebRequest wReq = WebRequest.Create(strUrl + "&rand=" + new Random().Next());
                 wReq.Timeout = 999999; //设置超时时间
                 wResp = wReq.GetResponse();
                 //获取URL信息
@@ -27,7 +25,7 @@ namespace oaclient
                 sr.Close(); sr.Dispose(); wResp.Close();
                 //释放资源
             }
-            catch (Exception e) { srcString = "error:" + e.Message.ToString(); }
+            catch (Exception e) { srcString = "error:" + e.Message; }
             finally { if (wResp != null) wResp.Close(); }
             System.Console.WriteLine(strUrl +"："+ srcString);
             return srcString;
@@ -83,8 +81,7 @@ namespace oaclient
             long size = 0;
             if (File.Exists(path))
             {
-                FileInfo fi = new FileInfo(path);
-                size = fi.Length;
+                size = new FileInfo(path).Length;
             }
             return size;
         }

@@ -33,10 +33,8 @@ namespace oaclient
             int offset = random.Next(-99, 99);
             webBrowser.ObjectForScripting = this;
             Rectangle rect = SystemInformation.VirtualScreen;
-            int M_SCREENX = rect.Width;
-            int M_SCREENY = rect.Height;
-            this.Left = (M_SCREENX - this.Width) / 2 + offset;
-            this.Top = (M_SCREENY - this.Height) / 2 + offset;
+            this.Left = (rect.Width - this.Width) / 2 + offset;
+            this.Top = (rect.Height - this.Height) / 2 + offset;
         }
         public void runscript(String act, String can, String can1,String can2)
         {
@@ -46,14 +44,14 @@ namespace oaclient
                 webBrowser.Document.InvokeScript(act, args);
             }catch(Exception ex){
 
-                errormsg = ex.Message.ToString();
+                errormsg = ex.Message;
 
             }
         }
         private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             pictureLoad.Visible = false;
-            this.Text = webBrowser.Document.Title.ToString();
+            this.Text = webBrowser.Document.Title;
         }
         //------- Mform
         public void setForm(mainForm form)
@@ -114,8 +112,7 @@ namespace oaclient
         {
             string path = filepath;
             long size = filesize;
-            string sb = webim.getfilebase64(path);
-            this.BeginInvoke(new myinvokefile(readfileback), sb, size, path);
+            this.BeginInvoke(new myinvokefile(readfileback), webim.getfilebase64(path), size, path);
         }
         private void readfileback(string msg, long filesize, string filepath)
         {
