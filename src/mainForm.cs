@@ -510,12 +510,12 @@ namespace oaclient
         [DllImport("user32.dll", EntryPoint = "keybd_event")]
         public static extern void keybd_event(byte bVk, byte bScan, int dwFlags,int dwExtraInfo);
         public void cropScreen() {
-            keybd_event(0x11, 0, 0, 0);
-            keybd_event(0x12, 0, 0, 0);
-            keybd_event(0x41, 0, 0, 0);
-            keybd_event(0x11, 0, 0x2, 0);
-            keybd_event(0x12, 0, 0x2, 0);
-            keybd_event(0x41, 0, 0x2, 0);
+            keybd_event((byte)Keys.ControlKey, 0, 0, 0);
+            keybd_event((byte)Keys.Menu, 0, 0, 0);
+            keybd_event((byte)Keys.A, 0, 0, 0);
+            keybd_event((byte)Keys.ControlKey, 0, 0x2, 0);
+            keybd_event((byte)Keys.Menu, 0, 0x2, 0);
+            keybd_event((byte)Keys.A, 0, 0x2, 0);
         }
         public void formclose() {
             this.Close();
@@ -539,12 +539,12 @@ namespace oaclient
         }
         private void user_keyup(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
                 pass.Focus();
         }
         private void pass_Keyup(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
                 login();
         }
         public void addhistory(string name, string namdid, string type, string lastdt)
