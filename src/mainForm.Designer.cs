@@ -136,7 +136,7 @@ namespace oaclient
             this.webBrowser.Size = new System.Drawing.Size(254, 522);
             this.webBrowser.TabIndex = 9;
             this.webBrowser.Visible = false;
-            this.webBrowser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.BrowserComplented);
+            this.webBrowser.DocumentCompleted += new System.Windows.Forms.WebBrowserDocumentCompletedEventHandler(this.webBrowser_DocumentCompleted);
             // 
             // msgtip
             // 
@@ -186,9 +186,9 @@ namespace oaclient
             this.Name = "mainForm";
             this.ShowInTaskbar = false;
             this.Text = "REIM即时通信";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormCloseing);
-            this.Load += new System.EventHandler(this.Form1_Load);
-            this.Resize += new System.EventHandler(this.Form1_Resize);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.mainForm_FormClosing);
+            this.Load += new System.EventHandler(this.mainForm_Load);
+            this.Resize += new System.EventHandler(this.mainForm_Resize);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.ResumeLayout(false);

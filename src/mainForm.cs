@@ -46,7 +46,7 @@ namespace oaclient
         {
             InitializeComponent();
         }
-        private void Form1_Load(object sender, EventArgs e)
+        private void mainForm_Load(object sender, EventArgs e)
         {
             mdbpath = Application.StartupPath + @"\reim.mdb";
             mdb = new access(mdbpath);
@@ -305,7 +305,7 @@ namespace oaclient
             webBrowser.Navigate(serverurl+"?rocktoken=" + strnr);
             webBrowser.ObjectForScripting = this;
         }
-        private void BrowserComplented(object sender, WebBrowserDocumentCompletedEventArgs e)
+        private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
             string title = webBrowser.Document.Title;
             this.Text =title;
@@ -374,7 +374,7 @@ namespace oaclient
                 return false;
             }
         }
-        private void FormCloseing(object sender, FormClosingEventArgs e)
+        private void mainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             closeConnect(true);
         }
@@ -530,7 +530,7 @@ namespace oaclient
             this.WindowState = FormWindowState.Normal;
             this.Activate();
         }
-        private void Form1_Resize(object sender, EventArgs e)
+        private void mainForm_Resize(object sender, EventArgs e)
         {
             if (this.WindowState == FormWindowState.Minimized)
             {
