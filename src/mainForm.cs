@@ -18,7 +18,7 @@ namespace oaclient
         private delegate void myinvokestr(string msg);
         private Thread receiveThread;
         private Socket clientSocket;
-        private static byte[] result = new byte[1024 * 1024];
+        private static byte[] buffer = new byte[1024 * 1024];
         private static bool connected = false;
         private static bool linksuccess = false;
         private static bool firstsuccess = false;
@@ -146,11 +146,11 @@ namespace oaclient
             {
                 try
                 {
-                    int receiveNumber = sock.Receive(result);
+                    int receiveNumber = sock.Receive(buffer);
                     if (receiveNumber > 0)
                     {
                         fromaddr = sock.RemoteEndPoint.ToString();
-                        this.BeginInvoke(new myinvokestr(ReceiveBack), Encoding.UTF8.GetString(result, 0, receiveNumber));
+                        this.BeginInvoke(new myinvokestr(ReceiveBack), Encoding.UTF8.GetString(buffer, 0, receiveNumber));
                     }
                     else
                     {
@@ -300,9 +300,9 @@ namespace oaclient
                 loginbtn.Text = "登录";
             }
         }
-        private void loginsuccess(string strnr) {
+        private void loginsuccess(string token) {
             webBrowser.Visible = true;
-            webBrowser.Navigate(serverurl+"?rocktoken=" + strnr);
+            webBrowser.Navigate(serverurl+"?rocktoken=" + token);
             webBrowser.ObjectForScripting = this;
         }
         private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
