@@ -10,7 +10,6 @@ namespace oaclient
     [ComVisible(true)]
     public partial class windowForm : Form
     {
-        private delegate void myinvoke();
         private delegate void myinvokefile(string msg, long filesize, string filepath);
         private mainForm mForm;
         string filepath;
