@@ -16,6 +16,7 @@ namespace oaclient
     {
         private delegate void myinvoke();
         private delegate void myinvokestr(string msg);
+        private delegate void myinvokefile(string msg, long filesize);
         private Thread receiveThread;
         private Socket clientSocket;
         private static byte[] buffer = new byte[1024 * 1024];
@@ -25,7 +26,6 @@ namespace oaclient
         string msg = "";
         string fromaddr = "";
         string adminid = "";
-        long filesize;
         string mdbpath = "";
         string closemsg = "";
         string linkstype = "";
@@ -495,14 +495,11 @@ namespace oaclient
         }
         private void readfilebase64(object path)
         {
-            msg = webim.getfilebase64(path.ToString());
-            filesize = this.getfilesize(path.ToString());
-            this.BeginInvoke(new myinvoke(readfileback));
+            this.BeginInvoke(new myinvokefile(readfileback), webim.getfilebase64(path.ToString()), this.getfilesize(path.ToString()));
         }
-        private void readfileback()
+        private void readfileback(string msg, long filesize)
         {
             this.runscript("connectreadfileback", msg,filesize+"");
-            msg = "";
         }
         public long getfilesize(string path) {
             return webim.getfilesize(path);
